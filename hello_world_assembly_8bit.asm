@@ -1,0 +1,6 @@
+LDA 7
+MOV A B
+
+NOT
+XOR
+NOP
