@@ -52,10 +52,10 @@ public class Program
                 : trimmedLine.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[0];
             // Throws KeyNotFoundException for an unknown mnemonic, ending the run before the
             // writer is closed, so buffered output may be lost.
-            var instructionAddress = instructions[parsedLine];
+            var opcode = instructions[parsedLine];
 
             // Write the instruction to the binary file
-            byte[] bytes = BitConverter.GetBytes(instructionAddress);
+            byte[] bytes = BitConverter.GetBytes(opcode);
             // Each opcode is written as four bytes, least significant first; 5 becomes 05 00 00
             // 00.
             if (!BitConverter.IsLittleEndian)
