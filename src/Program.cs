@@ -30,10 +30,10 @@ public class Program
         var filePath = Path.Combine(Directory.GetCurrentDirectory(), fileName);
 
         // Create a FileStream object
-        var fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write);
+        using var fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write);
 
         // Create a BinaryWriter object
-        var binaryWriter = new BinaryWriter(fileStream);
+        using var binaryWriter = new BinaryWriter(fileStream);
 
         // Parse assembly code
         foreach (var line in assemblyCode.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
@@ -50,8 +50,8 @@ public class Program
             var parsedLine = instructions.ContainsKey(trimmedLine)
                 ? trimmedLine
                 : trimmedLine.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[0];
-            // Throws KeyNotFoundException for an unknown mnemonic, ending the run before the
-            // writer is closed, so buffered output may be lost.
+            // Throws KeyNotFoundException for an unknown mnemonic, ending the run; the writer is
+            // still closed, keeping the opcodes written before it.
             var opcode = instructions[parsedLine];
 
             // Write the instruction to the binary file
